@@ -18,6 +18,11 @@ namespace Fentetia.Pcee.Common
         private readonly ObservableCollection<ProfileInfo> customProfiles =
             new ObservableCollection<ProfileInfo>();
 
+        /// <summary>
+        /// The one read-only wrapper of customProfiles; each wrapper subscribes to its changes.
+        /// </summary>
+        private readonly ReadOnlyObservableCollection<ProfileInfo> readOnlyCustomProfiles;
+
         private IEnumerable<ProfileInfo> allProfiles;
         private readonly object lockObject = new object();
 
@@ -35,6 +40,7 @@ namespace Fentetia.Pcee.Common
         /// </summary>
         public ProfilesViewModel()
         {
+            readOnlyCustomProfiles = new ReadOnlyObservableCollection<ProfileInfo>(customProfiles);
             ChangeProfile = new DelegateCommand<int>(id => ActiveProfileId = id);
 
             Movie = new ProfileInfo(ProfileIndices.Movie)
@@ -84,7 +90,7 @@ namespace Fentetia.Pcee.Common
         /// </summary>
         public ReadOnlyObservableCollection<ProfileInfo> CustomProfiles
         {
-            get { return new ReadOnlyObservableCollection<ProfileInfo>(customProfiles); }
+            get { return readOnlyCustomProfiles; }
         }
 
         /// <summary>

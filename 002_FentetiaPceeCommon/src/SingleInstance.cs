@@ -57,8 +57,9 @@ namespace Fentetia.Pcee.Common
             {
                 try
                 {
-                    // Connect with no timeout blocks until the server accepts.
-                    client.Connect();
+                    // Waits at most ten seconds for the server to accept, so a first instance that
+                    // has stopped listening or exited does not hang this process.
+                    client.Connect(10000);
                     var writer = new BinaryWriter(client);
                     try
                     {
@@ -79,6 +80,9 @@ namespace Fentetia.Pcee.Common
                     }
                 }
                 catch (UnauthorizedAccessException)
+                {
+                }
+                catch (TimeoutException)
                 {
                 }
             }
@@ -125,6 +129,7 @@ namespace Fentetia.Pcee.Common
 
         private void ListenForArgumentsCallback(IAsyncResult result)
         {
+            string[] args = null;
             try
             {
                 if (pipeServer != null)
@@ -145,23 +150,25 @@ namespace Fentetia.Pcee.Common
                         received.Add(reader.ReadString());
                     }
 
-                    var args = received.ToArray();
+                    args = received.ToArray();
 
                     // Disconnect and re-listen before raising the event, so the next sender can
                     // connect while handlers run.
                     pipeServer.Disconnect();
                     ListenForArguments();
-
-                    var handler = ReceiveArgumentsCompleted;
-                    if (handler != null)
-                    {
-                        handler(this, new ReceiveArgumentsCompletedEventArgs(args));
-                    }
                 }
             }
             catch
             {
                 Dispose();
+            }
+
+            // Raised outside the try, so an exception from a handler is not taken for a read failure
+            // and does not dispose the pipe, which is already listening again.
+            var handler = ReceiveArgumentsCompleted;
+            if (args != null && handler != null)
+            {
+                handler(this, new ReceiveArgumentsCompletedEventArgs(args));
             }
         }
     }
