@@ -1,5 +1,3 @@
-using Fentetia.Pcee.Common.Properties;
-
 namespace Fentetia.Pcee.Common.Properties
 {
     public static class BrandingConstants
